@@ -255,7 +255,7 @@ public class IntroMain : MonoBehaviour
        
         procam2D.RemoveAllCameraTargets();
         procam2D.HorizontalFollowSmoothness = 0.25f;
-        procam2D.HorizontalFollowSmoothness = 0.01f;
+        procam2D.VerticalFollowSmoothness = 0.01f;
         procam2D.AddCameraTarget(transform, 1f, 1f, 0.1f, Vector2.zero);
         yield return new WaitForSecondsRealtime(0.5f);
         procam2D.UpdateScreenSize(zoomOutValue, 0.01f, EaseType.Linear);
