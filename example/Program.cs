@@ -46,7 +46,11 @@ public class Program
     // Runs frames until a prompt waits or 60 s pass.
     static void RunToPrompt()
     {
-        StandInLoop.Run(60f, () => Watch() && promptWaiting() != null);
+        StandInLoop.Run(60f, () =>
+        {
+            Watch();
+            return promptWaiting() != null;
+        });
         if (promptWaiting() != null)
         {
             Print(promptWaiting());
@@ -87,12 +91,16 @@ public class Program
             return;
         }
         tutorialIntro.OnPointerDown(skill);
-        StandInLoop.Run(seconds, () => !Watch());
+        StandInLoop.Run(seconds, () =>
+        {
+            Watch();
+            return false;
+        });
         tutorialIntro.OnPointerUp(skill);
     }
 
-    // Prints what changed since the last frame; always true.
-    static bool Watch()
+    // Prints what changed since the last frame.
+    static void Watch()
     {
         foreach (KeyValuePair<string, Func<string>> w in watched.ToArray())
         {
@@ -103,7 +111,6 @@ public class Program
                 Print(w.Key + ": " + value);
             }
         }
-        return true;
     }
 
     static void Print(string text)
