@@ -195,7 +195,8 @@ public class Program
         Transform hud = main.HUD_Intro.transform;
         main.UI_Main = Make("UI_Main");
         main.procam2D = Make("Camera").AddComponent<ProCamera2D>();
-        main.planet = Place("Planet", 0f, -2f);
+        // The hero teleports in beside the planet, under a second's walk from PlayerEnd.
+        main.planet = Place("Planet", 3f, -2f);
         main.target_cam_player = Place("TargetCamPlayer", 2f, 0f);
         main.panelIntro = Make("PanelIntro", hud, false).transform;
         main.panelIntro.gameObject.AddComponent<IntroPanelAnimator>().introMain = main;
@@ -204,7 +205,6 @@ public class Program
         main.e_posEnd = Place("EnemyEnd", 0f, 0f);
         main.targetPlayer = Place("TargetPlayer", 2f, 0f);
         main.p_posStart = Place("PlayerStart", -8f, 0f);
-        // The hero teleports in near the planet, over 5 units away, so it walks for over a second.
         main.p_posEnd = Place("PlayerEnd", 2f, 0f);
         main.zoomInValue = 3f;
         main.zoomOutValue = 6f;

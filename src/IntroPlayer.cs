@@ -41,8 +41,8 @@ public class IntroPlayer : MonoBehaviour
         scaleTemp = scaleMin;
         transform.localScale = new Vector3(scaleTemp, scaleTemp, scaleTemp);
         target = posTarget;
-        // After one real second a second leg moves the target 1.2 left and 0.7 down from
-        // posTarget.
+        // After one real second, a hero still on its way gets a second leg: the target moves 1.2
+        // left and 0.7 down from posTarget.
         StartCoroutine(delayOnAcitve());
 
     }
@@ -109,6 +109,11 @@ public class IntroPlayer : MonoBehaviour
     IEnumerator delayOnAcitve()
     {
         yield return new WaitForSecondsRealtime(1f);
+        // A hero that has already arrived stays there, so the arrival continues the story once.
+        if (!moving)
+        {
+            yield break;
+        }
         moving = true;
         target.x -= 1.2f;
         target.y -= 0.7f;

@@ -41,20 +41,20 @@ public class IntroTests
 
         InOrder(lines, "scene 0", "scene 2", "enemy: shown", "bubble: enemy", "effects: destroy planet", "time scale: 0.25",
             "effects: destroy planet, teleport", "bubble: hero",
-            "prompt: Tap button to Upgrade Hero.", "marked: E", "hero (0.80, -0.70), enemy (0.25, 2.49), planet (-3.81, -1.62) x3.00",
+            "prompt: Tap button to Upgrade Hero.", "marked: E", "hero (2.00, 0.00), enemy (0.25, 2.49), planet (-0.81, -1.62) x3.00",
             "> tap E", "effects: destroy planet, skill II, teleport",
             "prompt: Drag charracter (or touch) move to position.", "arrow to: (4.00, -1.00)",
             "> touch 4 -1", "prompt: Hold the Skill button as long as you can to make skill stronger. (hold)", "marked: D",
-            "hero (3.95, -1.00), enemy (0.00, 0.04), planet (-7.65, -1.62) x3.00",
+            "hero (3.96, -0.98), enemy (0.00, 0.04), planet (-4.65, -1.62) x3.00",
             "> hold D 2", "power-up: shown", "power-up: hidden",
-            "prompt: Tap Button use skill Shoot.", "marked: C", "hero (2.00, 0.00), enemy (0.00, 0.04), planet (-7.65, -1.62) x3.00",
+            "prompt: Tap Button use skill Shoot.", "marked: C", "hero (2.00, 0.00), enemy (0.00, 0.04), planet (-4.65, -1.62) x3.00",
             "> tap C", "skill HUD: shown", "prompt: Tap Button To Restore Mana.", "marked: F",
             "> tap F", "prompt: Hold the Skill button as long as you can to make skill stronger! (hold)", "marked: B",
-            "hero (0.02, 0.02), enemy (2.00, 0.00), planet (-7.65, -1.62) x3.00",
+            "hero (0.02, 0.02), enemy (2.00, 0.00), planet (-4.65, -1.62) x3.00",
             "> hold B 2", "bubble: enemy II", "effects: destroy planet, skill II, last skill, teleport", "bubble: hero lose",
             "fade: shown", "bubble: enemy end", "enemy: hidden", "end screen: shown",
             "scene 0", "button tutorial: shown", "hand on change hero: shown", "ads button: hidden");
-        // The hero arrives once, so the story's player-text chain runs once.
+        // The hero arrives within a second, once, so the story's player-text chain runs once.
         Assert.Single(lines, "bubble: hero");
         Assert.Equal(1, PlayerPrefs.GetInt("isTutorialed", 0));
         Assert.False(Logic.ToTutorial);
