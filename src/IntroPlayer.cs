@@ -114,7 +114,6 @@ public class IntroPlayer : MonoBehaviour
         {
             yield break;
         }
-        moving = true;
         target.x -= 1.2f;
         target.y -= 0.7f;
     }
