@@ -11,7 +11,7 @@ public class IntroManager : MonoBehaviour
     void Awake()
     {
         // Any stored value other than 0 counts as already done.
-        isTutorialed = PlayerPrefs.GetInt("isTutorialed", 0) == 0 ? false : true;
+        isTutorialed = PlayerPrefs.GetInt("isTutorialed", 0) != 0;
 
         if (isTutorialed)
         {
