@@ -74,7 +74,7 @@ public class IntroPlayer : MonoBehaviour
 
             // Grows by 0.01 per frame, then clamps to scaleMin..scaleMax; from 0.2 to 1 takes
             // about 80 frames.
-            if (scaleTemp < 1f)
+            if (scaleTemp < scaleMax)
             {
                 scaleTemp += 0.01f;
             }
