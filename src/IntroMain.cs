@@ -100,7 +100,7 @@ public class IntroMain : MonoBehaviour
 
             procam2D.gameObject.SetActive(false);
             Destroy(planet.gameObject);
-            Destroy(HUD_Intro.gameObject);
+            Destroy(HUD_Intro);
 
             // Guarded because introPlayer or introEnemy may already be gone.
             if (introPlayer)

@@ -23,11 +23,6 @@ namespace UnityEngine
             get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
 
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
-
         // An object activated for the first time gets its Awake now; one deactivated stops its
         // coroutines.
         public void SetActive(bool value)
